@@ -49,14 +49,6 @@ public class BuyGun : MonoBehaviour
 		
 		Vector3 spot = Camera.main.WorldToScreenPoint(currentObject.transform.position + offset);
 		
-		// The two offset copies drawn in GunBGStyle form a shadow behind the label drawn in
-		// GunNameStyle.
-		GUI.Label(new Rect(spot.x + 2,Screen.height - spot.y + 2, 1, 1),gunInfo, GunBGStyle);
-		GUI.Label(new Rect(spot.x - 2,Screen.height - spot.y + 2, 1, 1),gunInfo, GunBGStyle);
-		GUI.Label(new Rect(spot.x,Screen.height - spot.y, 1, 1), gunInfo, GunNameStyle);
-		
-		// gunInfo is set after the first labels are drawn, so on the first frame those draw with a
-		// null text.
 		if (isPurchased == false)
 		{
 			gunInfo = gunCost.ToString();
@@ -66,6 +58,12 @@ public class BuyGun : MonoBehaviour
 			gunInfo = "Owned";
 		}
 				
+		// The two offset copies drawn in GunBGStyle form a shadow behind the label drawn in
+		// GunNameStyle.
+		GUI.Label(new Rect(spot.x + 2,Screen.height - spot.y + 2, 1, 1),gunInfo, GunBGStyle);
+		GUI.Label(new Rect(spot.x - 2,Screen.height - spot.y + 2, 1, 1),gunInfo, GunBGStyle);
+		GUI.Label(new Rect(spot.x,Screen.height - spot.y, 1, 1), gunInfo, GunNameStyle);
+		
 		GUI.Label(new Rect(spot.x,Screen.height - spot.y, 10, 10), gunInfo, GunNameStyle);
 	}
 	
