@@ -530,6 +530,11 @@ namespace UnityEngine
 			loadedLevelName = name;
 		}
 
+		public static void LoadLevelAsync(string name)
+		{
+			LoadLevel(name);
+		}
+
 		public static void Quit()
 		{
 			hasQuit = true;

@@ -30,6 +30,22 @@ public abstract class EngineTest
 		return new GameObject(name).AddComponent<T>();
 	}
 
+	// A GuiTemp as the scene holds it, with blank art; screen picks the screen it draws.
+	protected static GuiTemp Gui(Action<GuiTemp> screen)
+	{
+		GuiTemp gui = Make<GuiTemp>("GUI");
+		gui.gameObject.AddComponent<AudioSource>();
+		gui.imgs = Enumerable.Range(0, 18).Select(i => new Texture { name = "img" + i }).ToArray();
+		gui.GoldStyle = new GUIStyle();
+		gui.SliderStyle = new GUIStyle();
+		gui.GoldSize = 20;
+		gui.SliderSize = 30;
+		gui.ButtonClicked = new AudioClip { length = 0.5f };
+		screen(gui);
+		gui.gameObject.SendMessage("Start");
+		return gui;
+	}
+
 	// One OnGUI pass, with a click at (x, y) when given.
 	protected static void Frame(Component component, float x = -1, float y = -1)
 	{
