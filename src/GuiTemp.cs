@@ -68,10 +68,10 @@ public class GuiTemp : MonoBehaviour {
 		int tempBool = Convert.ToInt32(UnityPro); // value for controller
         PlayerPrefs.SetInt("Pro", (int)tempBool);
 
-		// A missing Sensitivity key reads as 0; 3 is stored as the default, though this frame's
-		// slider keeps 0 until the next load.
+		// A missing Sensitivity key reads as 0; the slider starts at the default 3, which is stored.
 		if (sensitivitySlider == 0)
 		{
+			sensitivitySlider = 3;
 			PlayerPrefs.SetFloat("Sensitivity", 3);
 		}
 		
