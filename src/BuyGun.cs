@@ -33,14 +33,13 @@ public class BuyGun : MonoBehaviour
 		isPurchased = (PlayerPrefs.GetInt(gunName) > 0) ? true : false;
 		goldAmount = PlayerPrefs.GetInt("Currency");
 		
-		GUI.depth = 2;
-		
 		GunNameStyle.fontSize = Screen.width / 45;
 		GunBGStyle.fontSize = GunNameStyle.fontSize;
 	}
 	
 	void OnGUI()
 	{	
+		GUI.depth = 2;
 		offset.x = offsetx;
 		offset.y = offsety;
 		
@@ -71,8 +70,7 @@ public class BuyGun : MonoBehaviour
 	void OnMouseDown()
 	{
 		
-		audio.clip = GunClicked;
-		audio.Play();
+		audio.PlayOneShot(GunClicked);
 		
 		if (isPurchased == false)
 		{

@@ -33,17 +33,16 @@ public class GuiTemp : MonoBehaviour {
 	int goldAmount;
 	
 	/// <summary>
-	/// Field initializers capture the screen size once, when the component is constructed; later
-	/// resolution changes are not picked up.
+	/// Start captures the screen size once; later resolution changes are not picked up.
 	/// </summary>
-	float marg_x = Screen.width / 100f;
-    float marg_y = Screen.height / 80f;
+	float marg_x;
+    float marg_y;
  
-    float pos_x = Screen.width / 10f; 
-    float pos_y = Screen.height / 8f;
+    float pos_x; 
+    float pos_y;
 	
-	int width_x = Screen.width;
-    int height_y = Screen.height;
+	int width_x;
+    int height_y;
     
     Rect defaultRect;
 	
@@ -53,6 +52,13 @@ public class GuiTemp : MonoBehaviour {
 
 	// Use this for initialization 
 	void Start () {
+		marg_x = Screen.width / 100f;
+		marg_y = Screen.height / 80f;
+		pos_x = Screen.width / 10f;
+		pos_y = Screen.height / 8f;
+		width_x = Screen.width;
+		height_y = Screen.height;
+		
 		UnityPro = true;
 		
 		Upsight.requestAppOpen();
