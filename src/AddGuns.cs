@@ -13,6 +13,6 @@ public class AddGuns : MonoBehaviour
 		weaponInventory = player.GetComponent<vp_SimpleInventory>();
 		
 		// gunNumID is never assigned here, so this reads the key "Gun0".
-		gunPurchased = PlayerPrefs.GetInt("Gun" + (gunNumID.ToString())); // get Pref		
+		gunPurchased = PlayerPrefs.GetInt("Gun" + gunNumID.ToString()); // get Pref		
 	}
 }
