@@ -88,7 +88,7 @@ public class Walker : MonoBehaviour {
 				
 				if(impactVFX)
 				{
-					Instantiate(impactVFX, new Vector3(c.point.x, c.point.y, c.point.z), Quaternion.identity);
+					Instantiate(impactVFX, c.point, Quaternion.identity);
 				}
 			}	
 		}
