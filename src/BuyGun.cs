@@ -30,7 +30,7 @@ public class BuyGun : MonoBehaviour
 		
 		// A missing key reads as 0, so a gun counts as owned only once its name has been stored
 		// with a value above 0.
-		isPurchased = PlayerPrefs.GetInt(gunName) > 0;
+		isPurchased = (PlayerPrefs.GetInt(gunName) > 0) ? true : false;
 		goldAmount = PlayerPrefs.GetInt("Currency");
 		
 		GunNameStyle.fontSize = Screen.width / 45;
