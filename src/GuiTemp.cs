@@ -71,7 +71,8 @@ public class GuiTemp : MonoBehaviour {
 		sensitivitySlider = PlayerPrefs.GetFloat("Sensitivity");
 		
 		// The bool becomes 1 or 0 so it can be stored under an int preference.
-        PlayerPrefs.SetInt("Pro", Convert.ToInt32(UnityPro)); // value for controller
+		int tempBool = Convert.ToInt32(UnityPro); // value for controller
+        PlayerPrefs.SetInt("Pro", (int)tempBool);
 
 		// A missing Sensitivity key reads as 0; the slider starts at the default 3, which is stored.
 		if (sensitivitySlider == 0)
